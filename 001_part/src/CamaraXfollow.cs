@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class CamaraXfollow : MonoBehaviour {
+
+	public Transform player;
+	
+	// Update is called once per frame
+	public void Update () {
+		// The camera tracks the player on x only, 0.5 units ahead.
+		float h = player.position.x+0.5f;
+		Vector3 pos = transform.position;
+		pos.x = h;
+		transform.position = pos;
+	}
+}
