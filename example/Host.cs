@@ -266,7 +266,8 @@ public class Host
         foreach (var type in scriptsOn.Select(s => s.GetType()).Distinct())
             foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.Static))
                 Console.WriteLine($"  static {type.Name}.{field.Name} = {Text(field.GetValue(null))}");
-        Console.WriteLine($"  {gameObject.transform}");
+        foreach (var component in gameObject.GetComponents<Component>().Where(c => c is not MonoBehaviour))
+            Console.WriteLine($"  {component}");
         Console.WriteLine("  prefs: " + string.Join(", ", PlayerPrefs.all.Select(p => $"{p.Key} {Text(p.Value)}")));
         Console.WriteLine($"  loadedLevel {Application.loadedLevel}, loadedLevelName \"{Application.loadedLevelName}\"");
     }

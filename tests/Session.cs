@@ -31,4 +31,7 @@ public abstract class Session
     }
 
     protected T Script<T>(string name) => host.Find(name).GetComponent<T>();
+
+    /// <summary>The name of the texture on the object's own GUITexture.</summary>
+    protected string Texture(string name) => Script<GUITexture>(name).texture?.name;
 }

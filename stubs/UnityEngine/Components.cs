@@ -58,7 +58,7 @@ namespace UnityEngine
 
         public bool IsPlaying(string name) => clip == name && playedFrame == Time.frameCount;
 
-        public override string ToString() => $"{name} (Animation: last played {clip ?? "its default clip"})";
+        public override string ToString() => $"{name} (Animation: last played {(playedFrame < 0 ? "nothing" : clip ?? "its default clip")})";
     }
 
     public class Animator : Behaviour
@@ -78,6 +78,8 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
 
         public void Play() => Console.WriteLine(clip == null ? $"{name} plays a sound" : $"{name} plays sound {clip.name}");
+
+        public override string ToString() => $"{name} (AudioSource: clip {clip?.name ?? "none"})";
     }
 
     public class Rigidbody : Component
