@@ -100,19 +100,19 @@ public class Host
         foreach (var word in words.Where(w => w.Contains('=')))
         {
             var (member, value) = (word[..word.IndexOf('=')], word[(word.IndexOf('=') + 1)..]);
-            var set = false;
-            foreach (var script in added)
+            // The first script that has the member takes the value.
+            var script = added.FirstOrDefault(s => s.GetType().GetField(member) != null || s.GetType().GetProperty(member) != null);
+            if (script == null)
             {
-                var field = script.GetType().GetField(member);
-                var property = script.GetType().GetProperty(member);
-                var type = field?.FieldType ?? property?.PropertyType;
-                if (type == null) continue;
-                var v = value.StartsWith('@') ? Part(Find(value[1..]), type) : Convert.ChangeType(value, type, invariant);
-                if (field != null) field.SetValue(script, v);
-                else property.SetValue(script, v);
-                set = true;
+                Console.WriteLine($"{name} has no field {member}");
+                continue;
             }
-            if (!set) Console.WriteLine($"{name} has no field {member}");
+            var field = script.GetType().GetField(member);
+            var property = script.GetType().GetProperty(member);
+            var type = field?.FieldType ?? property.PropertyType;
+            var v = value.StartsWith('@') ? Part(Find(value[1..]), type) : Convert.ChangeType(value, type, invariant);
+            if (field != null) field.SetValue(script, v);
+            else property.SetValue(script, v);
         }
         // Every engine field still empty gets a blank placeholder named NAME.field.
         foreach (var script in added)

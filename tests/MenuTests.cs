@@ -24,7 +24,6 @@ public class MenuTests : Session
     [Fact]
     public void PlayButtonIsIgnoredWhileCreditsOrMoviesClose()
     {
-        MoviesButtonScript.movies = false;
         Run("add Panel", "add Credits CreditsScript animation1=@Panel", "add Movies MoviesButtonScript AnimToPlay=@Panel",
             "add PlayButton Playmenu animation1=@Panel", "frame", "Credits OnMouseDown", "Credits OnMouseDown");
         Assert.Equal("", Run("PlayButton OnMouseDown", "frame 20"));
@@ -52,7 +51,6 @@ public class MenuTests : Session
     [Fact]
     public void MoviesPanelClosesOnATouchOnlyAfterItOpened()
     {
-        MoviesButtonScript.movies = false;
         Run("add Movies MoviesButtonScript", "frame");
         Assert.Contains("Movies.AnimToPlay plays animation SettingsOpenAnim", Run("Movies OnMouseDown"));
         Assert.Equal("Movies.ClickedTexture", Texture("Movies"));

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +19,10 @@ public abstract class Session
     protected Session()
     {
         PlayerPrefs.DeleteAll();
+        // As at a new launch of the game, the scripts' static fields start from their defaults.
+        foreach (var type in typeof(Movement).Assembly.GetTypes())
+            foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
+                if (!field.IsLiteral && !field.IsInitOnly) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
         Console.SetOut(output);
         host = new Host();
     }
