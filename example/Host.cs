@@ -73,9 +73,10 @@ public class Host
         }
     }
 
-    public GameObject Find(string name) =>
-        Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(o => o.name == name)
-        ?? throw new ArgumentException($"no object {name}");
+    static GameObject Named(string name) =>
+        Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(o => o.name == name);
+
+    public GameObject Find(string name) => Named(name) ?? throw new ArgumentException($"no object {name}");
 
     static float Number(string word) => float.Parse(word, invariant);
 
@@ -156,10 +157,10 @@ public class Host
     /// <summary>An object by name, or the object that NAME's script field points at.</summary>
     GameObject Target(string target)
     {
-        var found = Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(o => o.name == target);
-        if (found != null || !target.Contains('.')) return found ?? Find(target);
-        var (name, member) = (target[..target.IndexOf('.')], target[(target.IndexOf('.') + 1)..]);
-        var value = Find(name).GetComponents<MonoBehaviour>().Select(s => s.GetType().GetField(member)?.GetValue(s)).First(v => v != null);
+        var dot = target.IndexOf('.');
+        if (dot < 0 || Named(target) != null) return Find(target);
+        var value = Find(target[..dot]).GetComponents<MonoBehaviour>()
+            .Select(s => s.GetType().GetField(target[(dot + 1)..])?.GetValue(s)).First(v => v != null);
         return value as GameObject ?? ((Component)value).gameObject;
     }
 
@@ -168,7 +169,6 @@ public class Host
         Time.frameCount++;
         Time.time = Time.frameCount * FrameSeconds;
         Input.touches = touches.ToArray();
-        Input.keys.Clear();
         Input.keys.AddRange(keys);
         touches.Clear();
         keys.Clear();
@@ -260,8 +260,7 @@ public class Host
         {
             foreach (var field in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 Console.WriteLine($"  {script.GetType().Name}.{field.Name} = {Text(field.GetValue(script))}");
-            foreach (var property in script.GetType().GetProperties().Where(p => p.Name == "enabled"))
-                Console.WriteLine($"  {script.GetType().Name}.enabled = {property.GetValue(script)}");
+            Console.WriteLine($"  {script.GetType().Name}.enabled = {script.enabled}");
         }
         foreach (var type in scriptsOn.Select(s => s.GetType()).Distinct())
             foreach (var field in type.GetFields(BindingFlags.Public | BindingFlags.Static))
