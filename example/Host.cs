@@ -39,14 +39,18 @@ public class Host
         Time.frameCount = 0;
         Time.time = 0;
         Application.loadedLevel = 0;
+        Application.quitting += () => HasQuit = true;
     }
+
+    /// <summary>True once a script has called Application.Quit: no frame or command runs after that frame.</summary>
+    public bool HasQuit { get; private set; }
 
     static double Now => Time.frameCount * (double)FrameSeconds;
 
     public void Run(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length == 0) return;
+        if (words.Length == 0 || HasQuit) return;
         try
         {
             switch (words[0])
@@ -58,7 +62,7 @@ public class Host
                     break;
                 case "add": Add(words[1], words.Skip(2).ToArray()); break;
                 case "frame":
-                    for (int n = words.Length > 1 ? int.Parse(words[1]) : 1; n > 0; n--) Frame();
+                    for (int n = words.Length > 1 ? int.Parse(words[1]) : 1; n > 0 && !HasQuit; n--) Frame();
                     break;
                 case "touch": Touch(words); break;
                 case "key": keys.Add(words[1]); break;

@@ -82,7 +82,9 @@ public class MenuTests : Session
         Assert.Contains("Exit.clicksound plays a sound", clicked);
         Assert.Contains("Exit.AnimToPlay plays animation ExitAnim", clicked);
         Assert.DoesNotContain("quits", clicked);
-        Assert.Contains("Application quits", Run("frame"));
+        var quit = Run("add Button Shopbutton", "Button OnMouseDown", "frame 10");
+        Assert.Contains("Application quits", quit);
+        Assert.DoesNotContain("Scene Shop loaded", quit);
     }
 
     [Fact]
