@@ -22,6 +22,7 @@ public class Host
     readonly List<Coroutine> coroutines = new List<Coroutine>();
     readonly List<Touch> touches = new List<Touch>();
     readonly List<string> keys = new List<string>();
+    readonly List<GameObject> prefabs = new List<GameObject>();
     int made;
 
     class Coroutine
@@ -61,6 +62,10 @@ public class Host
                     else PlayerPrefs.SetInt(words[1], int.Parse(words[2]));
                     break;
                 case "add": Add(words[1], words.Skip(2).ToArray()); break;
+                case "prefab":
+                    prefabs.Add(Add(words[1], words.Skip(2).ToArray()));
+                    Object.KeepOutOfScene(prefabs.Last());
+                    break;
                 case "frame":
                     for (int n = words.Length > 1 ? int.Parse(words[1]) : 1; n > 0 && !HasQuit; n--) Frame();
                     break;
@@ -77,8 +82,9 @@ public class Host
         }
     }
 
-    static GameObject Named(string name) =>
-        Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(o => o.name == name);
+    /// <summary>A live object by name, else a prefab.</summary>
+    GameObject Named(string name) =>
+        Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().Concat(prefabs).FirstOrDefault(o => o.name == name);
 
     public GameObject Find(string name) => Named(name) ?? throw new ArgumentException($"no object {name}");
 
@@ -97,7 +103,7 @@ public class Host
         return gameObject;
     }
 
-    void Add(string name, string[] words)
+    GameObject Add(string name, string[] words)
     {
         var gameObject = Make(name);
         var added = words.Where(w => !w.Contains('='))
@@ -124,6 +130,7 @@ public class Host
             foreach (var field in script.GetType().GetFields())
                 if (field.FieldType.Assembly == engine && field.FieldType.IsClass && !field.FieldType.IsArray && field.GetValue(script) == null)
                     field.SetValue(script, Placeholder(name + "." + field.Name, field.FieldType));
+        return gameObject;
     }
 
     /// <summary>The object itself, its transform, or its component of that type.</summary>

@@ -155,17 +155,23 @@ public class ShopTests : Session
     [Fact]
     public void PreviewShowsACopyOfTheSelectedDiscOnly()
     {
-        Run("pref selectdisk 3", "add Disc3 DestroyPrefab disknumber=3", "add Preview SwitchDiscs disk=@Disc3 selectdiskint=3", "frame 9");
-        Assert.Throws<System.ArgumentException>(() => host.Find("Disc3(Clone)"));
+        Run("pref selectdisk 2", "prefab Disc2 DestroyPrefab disknumber=2", "add Preview2 SwitchDiscs disk=@Disc2 selectdiskint=2",
+            "prefab Disc3 DestroyPrefab disknumber=3", "add Preview3 SwitchDiscs disk=@Disc3 selectdiskint=3", "frame 9");
+        Assert.Throws<System.ArgumentException>(() => host.Find("Disc2(Clone)"));
         Run("frame");
-        var copy = host.Find("Disc3(Clone)");
-        Assert.Same(host.Find("Preview").transform, copy.transform.parent);
-        Run("frame 3");
-        Assert.Single(Object.FindObjectsOfType(typeof(DestroyPrefab)), s => ((Component)s).name == "Disc3(Clone)");
+        var first = host.Find("Disc2(Clone)");
+        Assert.Same(host.Find("Preview2").transform, first.transform.parent);
+        Assert.Throws<System.ArgumentException>(() => host.Find("Disc3(Clone)"));
 
-        Run("pref selectdisk 1", "frame");
-        Assert.True(copy == null);
-        Assert.False(Script<SwitchDiscs>("Preview").instantiated);
+        Run("pref selectdisk 3", "frame 2");
+        Assert.True(first == null);
+        var third = host.Find("Disc3(Clone)");
+        Assert.Same(host.Find("Preview3").transform, third.transform.parent);
+
+        Run("pref selectdisk 2", "frame 2");
+        Assert.True(third == null);
+        Assert.Same(host.Find("Preview2").transform, host.Find("Disc2(Clone)").transform.parent);
+        Assert.Single(Object.FindObjectsOfType(typeof(DestroyPrefab)));
     }
 
     [Fact]

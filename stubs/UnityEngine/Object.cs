@@ -13,6 +13,9 @@ namespace UnityEngine
 
         internal static void Register(GameObject gameObject) => live.Add(gameObject);
 
+        /// <summary>For the host: takes a GameObject out of the scene, as a prefab asset is kept; Instantiate copies it in.</summary>
+        public static void KeepOutOfScene(GameObject gameObject) => live.Remove(gameObject);
+
         public static void Destroy(Object obj)
         {
             obj.destroyed = true;
