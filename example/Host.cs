@@ -179,6 +179,7 @@ public class Host
     {
         Time.frameCount++;
         Time.time = Time.frameCount * FrameSeconds;
+        Time.deltaTime = FrameSeconds;
         Input.touches = touches.ToArray();
         Input.keys.AddRange(keys);
         touches.Clear();

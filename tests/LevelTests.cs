@@ -95,11 +95,11 @@ public class LevelTests : Session
         Assert.Equal(0.5f, bar.progress, 4);
         Assert.True(ProgresBar.triggered);
         Run("frame");
-        Assert.Equal(0.5005f, bar.progress, 4);
+        Assert.Equal(0.503f, bar.progress, 4);
 
         Assert.DoesNotContain("coolguianim", Run("Player OnTriggerEnter Enemy", "frame"));
         Assert.False(ProgresBar.triggered);
-        Assert.Equal(0.501f, bar.progress, 4);
+        Assert.Equal(0.506f, bar.progress, 4);
 
         Run("Player OnTriggerEnter Enemy", "frame");
         Assert.False(ProgresBar.shildready);

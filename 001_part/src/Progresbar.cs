@@ -141,12 +141,15 @@ public class ProgresBar : UnityEngine.MonoBehaviour
         // Clamp01 keeps a negative charge from drawing a reversed bar.
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * posx / 100, UnityEngine.Screen.height * posy / 100, (UnityEngine.Screen.width * sizex / 100) * UnityEngine.Mathf.Clamp01(progress), UnityEngine.Screen.height * sizey / 100), progressBarFull);
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(UnityEngine.Screen.width * posx / 100, UnityEngine.Screen.height * posy / 100, UnityEngine.Screen.width * sizex / 100, UnityEngine.Screen.height * sizey / 100), shildlevel);
-        // Charge grows on each OnGUI call, which Unity makes at least twice a frame, so the rate
-        // follows GUI events, not time. At velocity.x 5 each call adds 0.0005, so going from 0 to
-        // 0.5 takes 1000 calls; moving left drains charge.
-        progress += 0.0001f * (rigidbody.velocity.x);
+        // Charge grows on the repaint pass of OnGUI, which Unity makes once a frame among other GUI
+        // events, by 0.006 × velocity.x a second. At velocity.x 5 a second adds 0.03, so going from
+        // 0 to 0.5 takes about 17 s; moving left drains charge, down to 0.
+        if (UnityEngine.Event.current.type == UnityEngine.EventType.Repaint)
+            progress += 0.006f * (rigidbody.velocity.x) * UnityEngine.Time.deltaTime;
         if (!(progress < 1))
             progress = 1;
+        if (progress < 0)
+            progress = 0;
 
         // Ready exactly when progress ≥ 1/lvl; the next test is its complement.
         if (!(progress < 1 / lvl))

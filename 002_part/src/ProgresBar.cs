@@ -144,10 +144,11 @@ public class ProgresBar : MonoBehaviour {
 		GUI.DrawTexture(new Rect(Screen.width * posx/100, Screen.height * posy/100, Screen.width * sizex/100 * Mathf.Clamp01(progress), Screen.height * sizey/100), progressBarFull); 
 		GUI.DrawTexture(new Rect(Screen.width * posx/100, Screen.height * posy/100, Screen.width * sizex / 100, Screen.height * sizey / 100), shildlevel);
 		
-		// OnGUI can run more than once per frame, so the charge gains 0.0001 times the x velocity
-		// on each GUI event, not once per frame. Moving backward drains the charge.
-		progress+=0.0001f * rigidbody.velocity.x;
+		// OnGUI can run more than once per frame, so the charge gains 0.006 times the x velocity
+		// a second on the repaint event only. Moving backward drains the charge, down to 0.
+		if (Event.current.type == EventType.Repaint) progress+=0.006f * rigidbody.velocity.x * Time.deltaTime;
 		if (progress >= 1) { progress = 1; }
+		if (progress < 0) { progress = 0; }
 
 		// With lvl 0 the threshold 1/lvl is infinity, so the shield is never ready. Update also
 		// forces progress to 0 in that case.

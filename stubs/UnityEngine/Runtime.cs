@@ -69,6 +69,8 @@ namespace UnityEngine
         public static int frameCount { get; set; }
 
         public static float time { get; set; }
+
+        public static float deltaTime { get; set; }
     }
 
     public static class Screen
@@ -76,6 +78,19 @@ namespace UnityEngine
         public static int width => 1920;
 
         public static int height => 1080;
+    }
+
+    public enum EventType
+    {
+        Repaint
+    }
+
+    /// <summary>The GUI event of the current OnGUI call: the host makes one pass a frame, the repaint.</summary>
+    public class Event
+    {
+        public static Event current { get; } = new Event();
+
+        public EventType type => EventType.Repaint;
     }
 
     public static class GUI
