@@ -8,9 +8,9 @@ public class LevelSelectTests : Session
     void AddLevel(int level) => Run($"add Level{level} LevelScript level={level} levelrecord=L{level} {Bands}");
 
     [Fact]
-    public void LevelsUnlockByScoresAboveBronzeAndShowTheirMedals()
+    public void LevelsUnlockByScoresFromBronzeUpAndShowTheirMedals()
     {
-        Run("pref L1 120", "pref L2 105", "pref L3 85", "add Unlock LevelUnlock");
+        Run("pref L1 120", "pref L2 105", "pref L3 80", "add Unlock LevelUnlock");
         for (int level = 1; level <= 5; level++) AddLevel(level);
         Run("add Level19 LevelScript level=19 levelrecord=L19 goldscore=300 silverscore=300 bronzescore=300", "frame 12");
 

@@ -216,16 +216,17 @@ public class LevelTests : Session
     [Fact]
     public void RestartPaysThreeDiamondsOrTogglesTheShop()
     {
-        Run("level 6", "pref diamonds 4", "add Again Restart", "frame");
+        Run("level 6", "pref diamonds 7", "add Again Restart", "frame");
         Assert.Equal("Again.NormalTexture", Texture("Again"));
         Assert.True(Script<Restart>("Again").againSymbol.enabled);
-        var paid = Run("Again OnMouseDown", "frame 8");
+        // A second tap while the replay waits is not charged.
+        var paid = Run("Again OnMouseDown", "frame 2", "Again OnMouseDown", "frame 8");
         Assert.Contains("Again.AnimToPlay plays animation PlayCostAnim2", paid);
-        Assert.Equal(1, PlayerPrefs.GetInt("diamonds"));
+        Assert.Equal(4, PlayerPrefs.GetInt("diamonds"));
         Assert.Contains("Scene 6 loaded", paid);
 
         // The reloaded scene: a new button, with too few diamonds now.
-        Run("add Reloaded Restart", "frame");
+        Run("pref diamonds 1", "add Reloaded Restart", "frame");
         Assert.Equal("Reloaded.GetDiamondsTexture", Texture("Reloaded"));
         Assert.False(Script<Restart>("Reloaded").againSymbol.enabled);
         Assert.Contains("Reloaded.AnimToPlay3 plays animation ShopOpen", Run("Reloaded OnMouseDown"));

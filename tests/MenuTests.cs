@@ -138,6 +138,10 @@ public class MenuTests : Session
         Assert.Equal(99, PlayerPrefs.GetInt("diamonds"));
         Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("olddate"));
         Assert.Equal("99", Script<CoinsAndDiamondsScript>("Tomorrow").bluetext.text);
+
+        // The refill tops up to 99 and takes no bought diamonds away.
+        Run("pref diamonds 150", $"pref olddate {DateTime.Now.AddDays(-1).Day}", "add Rich CoinsAndDiamondsScript", "frame");
+        Assert.Equal(150, PlayerPrefs.GetInt("diamonds"));
     }
 
     [Fact]
@@ -145,7 +149,7 @@ public class MenuTests : Session
     {
         Run("pref lifes 2", "add Same AnotherEnergyScript", "frame");
         Assert.Equal(2, PlayerPrefs.GetInt("lifes"));
-        Run($"add Later AnotherEnergyScript lastMinute={DateTime.Now.Minute - 1}", "frame");
+        Run($"pref lastMinute {DateTime.Now.Minute - 1}", "add Later AnotherEnergyScript", "frame");
         Assert.Equal(3, PlayerPrefs.GetInt("lifes"));
         Assert.True(Script<AnotherEnergyScript>("Later").show);
     }

@@ -243,7 +243,11 @@ public class ShopTests : Session
     [Fact]
     public void ItemIsBoughtThroughItsConfirmDialog()
     {
-        Run("pref coins 120", "add Item ItemScript buybutton=@Item ItemNumber=2 othernumber=2", "touch Stationary 5 500", "frame");
+        Run("pref coins 120", "add Item ItemScript buybutton=@Item ItemNumber=2 othernumber=2", "frame");
+        Assert.Equal("50", Script<ItemScript>("Item").pricegui.text);
+        Assert.Contains("ButtonsOut", Run("touch Began Item.IitemF", "frame"));
+        Assert.DoesNotContain("ButtonsOutReverse", Run("touch Stationary Item.IitemF", "frame"));
+        Assert.Contains("ButtonsOutReverse", Run("touch Began Item.IitemF", "frame"));
         var opened = Run("touch Ended Item", "frame");
         Assert.Contains("Item.sure plays animation Sure animation", opened);
         Assert.True(Script<ItemScript>("Item").buying);

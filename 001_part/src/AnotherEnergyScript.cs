@@ -6,8 +6,8 @@ using System;
 [Serializable]
 public class AnotherEnergyScript : MonoBehaviour {
     /// <summary>
-    /// lastMinute takes the clock minute when the component is created, and Start compares against
-    /// it.
+    /// lastMinute takes the clock minute when the component is created; Start replaces it with the
+    /// minute saved at the last start, if any, saves the current minute and compares against it.
     /// </summary>
     public int lastMinute = DateTime.Now.Minute;
     public bool show = false;
@@ -18,6 +18,8 @@ public class AnotherEnergyScript : MonoBehaviour {
 
     public void Start () {
         lifes = PlayerPrefs.GetInt("lifes");
+        lastMinute = PlayerPrefs.GetInt("lastMinute", lastMinute);
+        PlayerPrefs.SetInt("lastMinute", DateTime.Now.Minute);
         
         // One saved life is added only when the minute is exactly one past lastMinute; the 59-to-0
         // wrap gives -59 and adds nothing.

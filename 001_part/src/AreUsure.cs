@@ -23,17 +23,17 @@ public class Areusure : MonoBehaviour {
         if(Input.GetTouch(0).phase == TouchPhase.Began){
       
             // Only the first touch, on the frame it begins, is tested; a hit sets the static flag
-            // and shrinks this object to zero scale.
+            // and shrinks this object to zero scale, a touch elsewhere clears the flag.
             if(yesgui.guiTexture.HitTest(Input.GetTouch(0).position)){
             yes = true;
           transform.localScale = new Vector3(0, 0, 0);
+            }
       
           if(!yesgui.guiTexture.HitTest(Input.GetTouch(0).position)){
             yes = false;
         
           }
         
-        }
         }
         
         

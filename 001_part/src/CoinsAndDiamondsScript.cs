@@ -26,7 +26,7 @@ public class CoinsAndDiamondsScript : MonoBehaviour
 		{
 			olddate = currdate;
 			PlayerPrefs.SetInt("olddate", DateTime.Now.Day);
-			PlayerPrefs.SetInt("diamonds", 99);
+			PlayerPrefs.SetInt("diamonds", Math.Max(99, PlayerPrefs.GetInt("diamonds")));
 		}
 	}
 

@@ -43,9 +43,10 @@ public class CreditsScript : MonoBehaviour {
    else if(credits == true){
     animation1.Play("CreditsCloseAnim");
     credits =false;
-    // The texture resets 0.4 seconds after the close animation starts, while opening swaps it
-    // immediately.
+    // The texture resets 0.4 seconds after the close animation starts, unless the credits were
+    // opened again meanwhile, while opening swaps it immediately.
     yield return new WaitForSeconds(0.4f);
+    if (credits == false)
     guiTexture.texture = NormalTexture; 
     }
     if (StuffDone == false)

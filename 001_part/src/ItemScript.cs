@@ -104,19 +104,19 @@ public class ItemScript : MonoBehaviour
 		}
 
 		// If the button is touched
-		if (Input.GetTouch(0).phase == TouchPhase.Began)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 			if (buybutton.guiTexture.HitTest(Input.GetTouch(0).position))
 				guiTexture.texture = buttonclicked;
-		if (Input.GetTouch(0).phase == TouchPhase.Ended)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 				guiTexture.texture = buttonnormal;
 
 		// If it hits the I with the button
-		if (Input.GetTouch(0).phase == TouchPhase.Began && IitemF.guiTexture.HitTest(Input.GetTouch(0).position) && !flip)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began && IitemF.guiTexture.HitTest(Input.GetTouch(0).position) && !flip)
 		{
 			IitemF.animation.Play("ButtonsOut");
 			flip = true;
 		}
-		else if ((Input.GetTouch(0).phase == TouchPhase.Began && !guiTexture.HitTest(Input.GetTouch(0).position) && flip && !yes.guiTexture.HitTest(Input.GetTouch(0).position) && !no.guiTexture.HitTest(Input.GetTouch(0).position)) || (IitemF.guiTexture.HitTest(Input.GetTouch(0).position) && flip))
+		else if (Input.touchCount > 0 && ((Input.GetTouch(0).phase == TouchPhase.Began && !guiTexture.HitTest(Input.GetTouch(0).position) && flip && !yes.guiTexture.HitTest(Input.GetTouch(0).position) && !no.guiTexture.HitTest(Input.GetTouch(0).position)) || (Input.GetTouch(0).phase == TouchPhase.Began && IitemF.guiTexture.HitTest(Input.GetTouch(0).position) && flip)))
 		{
 			IitemF.animation.Play("ButtonsOutReverse");
 
@@ -128,7 +128,7 @@ public class ItemScript : MonoBehaviour
 
 		// If the touch is released on this button
 
-		if (Input.GetTouch(0).phase == TouchPhase.Ended)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 		if (guiTexture.HitTest(Input.GetTouch(0).position))
 		{
 			// If the item isnt bought yet
@@ -143,7 +143,7 @@ public class ItemScript : MonoBehaviour
 		}
 
 		// If the yes button is clicked
-		if (Input.GetTouch(0).phase == TouchPhase.Ended)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 		if (yes.guiTexture.HitTest(Input.GetTouch(0).position))
 		{
 			// If buying is true
@@ -165,7 +165,7 @@ public class ItemScript : MonoBehaviour
 		}
 
 		// If the no button is clicked
-		if (Input.GetTouch(0).phase == TouchPhase.Ended)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 		if (no.guiTexture.HitTest(Input.GetTouch(0).position))
 		{
 			// If buying is true
@@ -178,7 +178,7 @@ public class ItemScript : MonoBehaviour
 		}
 
 		// If the touch is released outside the sure window and the buybutton
-		if (Input.GetTouch(0).phase == TouchPhase.Ended)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 		if (!sure.guiTexture.HitTest(Input.GetTouch(0).position))
 		if (buying)
 		if (!buybutton.guiTexture.HitTest(Input.GetTouch(0).position))
@@ -191,7 +191,7 @@ public class ItemScript : MonoBehaviour
 			}
 
 		// Update the textures
-		if (Input.GetTouch(0).phase == TouchPhase.Began)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began)
 				if (guiTexture.HitTest(Input.GetTouch(0).position))
 			if (bought)
 			{

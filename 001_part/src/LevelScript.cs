@@ -77,9 +77,9 @@ public class LevelScript : MonoBehaviour
 		score = PlayerPrefs.GetInt(levelrecord);
 		// Counts toward the gold total only when the saved score equals goldscore exactly.
 		if (score == goldscore) LevelUnlock.levelsunlockedongold++;
-		// levelsunlocked starts at 1. With three levels scored above bronze it reaches 4, which
+		// levelsunlocked starts at 1. With three levels scored at bronze or above it reaches 4, which
 		// unlocks levels 1 to 4.
-		if (score > bronzescore) LevelUnlock.levelsunlocked++;
+		if (score >= bronzescore) LevelUnlock.levelsunlocked++;
 		yield return new WaitForSeconds(0.5f);
 		if (LevelUnlock.levelsunlocked >= level && level != 19 && level != 20) locked = false;
 		// Levels 19 and 20 ignore the normal count and need 18 levels on gold.
@@ -94,7 +94,7 @@ public class LevelScript : MonoBehaviour
 			silvergui.text = "SILVER>>" + silverscore;
 			bronzegui.text = "BRONZE>>" + bronzescore;
 			mode.text = "Mode>>" + ModeText;
-			lenght.text = "Lenght>>" + goldscore;
+			lenght.text = "Lenght>>" + LenghtText;
 			golddiskguitexture.texture = incompletedisk;
 			leveltext.text = "level:" + level;
 		}
@@ -141,7 +141,7 @@ public class LevelScript : MonoBehaviour
 					bronzegui.text = "BRONZE>>" + bronzescore;
 					leveltext.text = "level:" + level;
 					mode.text = "Mode>>" + ModeText;
-					lenght.text = "Lenght>>" + goldscore;
+					lenght.text = "Lenght>>" + LenghtText;
 					if (score >= goldscore) golddiskguitexture.texture = golddisk;
 					if (goldscore > score && score >= silverscore) golddiskguitexture.texture = silverdisk;
 					if (silverscore > score && score >= bronzescore) golddiskguitexture.texture = bronzedisk;

@@ -24,6 +24,11 @@ public class Restart : MonoBehaviour
 	public virtual System.Collections.IEnumerator OnMouseDown()
 	{
 		guiTexture.texture = this.ClickedGetDiamondsTexture;
+		// A tap while a paid replay waits for its reload is not charged again.
+		if (this.replaying)
+		{
+			yield break;
+		}
 		// More than two means at least three, the replay price.
 		if (PlayerPrefs.GetInt("diamonds") > 2)
 		{
@@ -31,8 +36,10 @@ public class Restart : MonoBehaviour
 			this.AnimToPlay2.Play("fadebgreverse");
 			// The three diamonds are taken before the 0.8 s wait, while the animations play.
 			PlayerPrefs.SetInt("diamonds", PlayerPrefs.GetInt("diamonds") - 3);
+			this.replaying = true;
 			yield return new WaitForSeconds(0.8f);
 			Application.LoadLevel(Application.loadedLevel);
+			yield break;
 		}
 		if (!this.shopisopen2)
 		{
@@ -70,6 +77,8 @@ public class Restart : MonoBehaviour
 	}
 
 	public bool shopisopen2;
+
+	public bool replaying;
 
 	public Animation AnimToPlay;
 
