@@ -27,7 +27,7 @@ public class Last2levels : MonoBehaviour
 				}
 			// A touch starting elsewhere hides the message by scaling it to zero.
 			if (Input.GetTouch(0).phase == TouchPhase.Began)
-				if (!guiTexture.HitTest(Input.GetTouch(0).position)) message.transform.localScale = new Vector3((float) 0, (float) 0, (float) 0);
+				if (!guiTexture.HitTest(Input.GetTouch(0).position)) message.transform.localScale = new Vector3(0, 0, 0);
 		}
 	}
 }

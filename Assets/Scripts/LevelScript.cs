@@ -103,7 +103,7 @@ public class LevelScript : MonoBehaviour
 		// silver is from silverscore up to gold, and bronze is from bronzescore up to silver.
 		if (score >= goldscore) circletext.guiText.color = Color.yellow;
 		if (goldscore > score && score >= silverscore) circletext.guiText.color = Color.gray;
-		if (silverscore > score && score >= bronzescore) circletext.guiText.color = new Color((float) 0.64, (float) 0.302, (float) 0.018, (float) 1);
+		if (silverscore > score && score >= bronzescore) circletext.guiText.color = new Color(0.64f, 0.302f, 0.018f, 1);
 		if (score < bronzescore) golddiskguitexture.texture = incompletedisk;
 		// The detail panel closes, then reopens 0.8 s later with the current values.
 		leveldetail.animation.Play("LevelDetailclose");

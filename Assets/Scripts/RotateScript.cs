@@ -39,10 +39,10 @@ public class RotateScript : MonoBehaviour
 		material1.color = Color.cyan;
 		material2.color = Color.yellow;
 		material3.color = Color.green;
-		material4.color = new Color(1, (float) 0, (float) 0.4);
+		material4.color = new Color(1, 0, 0.4f);
 		material5.color = Color.red;
 		material6.color = Color.white;
-		material77.color = new Color((float) 1, (float) 0.7, (float) 0);
+		material77.color = new Color(1, 0.7f, 0);
 		material7.mainTexture = mat7tex;
 	}
 

@@ -88,73 +88,73 @@ public class SwitchLevelColor : MonoBehaviour {
 			
 			// These change Material objects, so every renderer using the same material picks up
 			// the new texture.
-			platform.mainTexture = (Texture)cyanplatform;
+			platform.mainTexture = cyanplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle1;
+			normalobstacle.mainTexture = normalobstacle1;
 
 			// beculet is tinted through its color rather than given a texture.
 			beculet.color = Color.cyan;
 
-			wall1.mainTexture = (Texture)cyanwall;
-			 	   	wall2.mainTexture = (Texture)cyanwall2;
-			 		wall3.mainTexture = (Texture)cyanwall3;
+			wall1.mainTexture = cyanwall;
+			 	   	wall2.mainTexture = cyanwall2;
+			 		wall3.mainTexture = cyanwall3;
 					
 
-			startthing.mainTexture = (Texture)stcyan;
+			startthing.mainTexture = stcyan;
 
-			circleobstaclemat.mainTexture = (Texture)circleobstacle1;
+			circleobstaclemat.mainTexture = circleobstacle1;
 		}
 		
 		if (switchdisks == 2) {
-			platform.mainTexture = (Texture)yellowplatform;
+			platform.mainTexture = yellowplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle2;
+			normalobstacle.mainTexture = normalobstacle2;
 
 			beculet.color = Color.yellow;
 
-			wall1.mainTexture = (Texture)yellowwall;
-			wall2.mainTexture = (Texture)yellowwall2;
-			wall3.mainTexture = (Texture)yellowwall3;
+			wall1.mainTexture = yellowwall;
+			wall2.mainTexture = yellowwall2;
+			wall3.mainTexture = yellowwall3;
 
 
-			startthing.mainTexture = (Texture)styellow;
+			startthing.mainTexture = styellow;
 
-			circleobstaclemat.mainTexture = (Texture)circleobstacle2;
+			circleobstaclemat.mainTexture = circleobstacle2;
 		}
 		
 		
 		if (switchdisks == 3) {
 			
-			platform.mainTexture = (Texture)greenplatform;
+			platform.mainTexture = greenplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle3;
+			normalobstacle.mainTexture = normalobstacle3;
 
 			beculet.color = Color.green;
 
-			wall1.mainTexture = (Texture)greenwall;
-			wall2.mainTexture = (Texture)greenwall2;
-			wall3.mainTexture = (Texture)greenwall3;
+			wall1.mainTexture = greenwall;
+			wall2.mainTexture = greenwall2;
+			wall3.mainTexture = greenwall3;
 
-			startthing.mainTexture = (Texture)stgreen;
+			startthing.mainTexture = stgreen;
 
-			circleobstaclemat.mainTexture = (Texture)circleobstacle3;
+			circleobstaclemat.mainTexture = circleobstacle3;
 		}
 		
 		
 		if (switchdisks == 4) {
 			
-			platform.mainTexture = (Texture)magentaplatform;
+			platform.mainTexture = magentaplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle4;
+			normalobstacle.mainTexture = normalobstacle4;
 
 			beculet.color = Color.magenta;
 
-			wall1.mainTexture = (Texture)magentawall;
-			wall2.mainTexture = (Texture)magentawall2;
-			wall3.mainTexture = (Texture)magentawall3;
+			wall1.mainTexture = magentawall;
+			wall2.mainTexture = magentawall2;
+			wall3.mainTexture = magentawall3;
 
-			startthing.mainTexture = (Texture)stmagenta;
-			circleobstaclemat.mainTexture = (Texture)circleobstacle4;
+			startthing.mainTexture = stmagenta;
+			circleobstaclemat.mainTexture = circleobstacle4;
 			
 			
 			
@@ -162,52 +162,52 @@ public class SwitchLevelColor : MonoBehaviour {
 		
 		if (switchdisks == 5) {
 			
-			platform.mainTexture = (Texture)redplatform;
+			platform.mainTexture = redplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle5;
+			normalobstacle.mainTexture = normalobstacle5;
 
 			beculet.color = Color.red;
 
-			wall1.mainTexture = (Texture)redwall;
-			wall2.mainTexture = (Texture)redwall2;
-			wall3.mainTexture = (Texture)redwall3;
+			wall1.mainTexture = redwall;
+			wall2.mainTexture = redwall2;
+			wall3.mainTexture = redwall3;
 
-			startthing.mainTexture = (Texture)stred;
-			circleobstaclemat.mainTexture = (Texture)circleobstacle5;
+			startthing.mainTexture = stred;
+			circleobstaclemat.mainTexture = circleobstacle5;
 		}
 		if (switchdisks == 6) {
 			
-			platform.mainTexture = (Texture)whiteplatform;
+			platform.mainTexture = whiteplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle6;
+			normalobstacle.mainTexture = normalobstacle6;
 
 			beculet.color = Color.white;
 
-			wall1.mainTexture = (Texture)whitewall;
-			wall2.mainTexture = (Texture)whitewall2;
-			wall3.mainTexture = (Texture)whitewall3;
+			wall1.mainTexture = whitewall;
+			wall2.mainTexture = whitewall2;
+			wall3.mainTexture = whitewall3;
 
-			startthing.mainTexture = (Texture)stwhite;
-			circleobstaclemat.mainTexture = (Texture)circleobstacle6;
+			startthing.mainTexture = stwhite;
+			circleobstaclemat.mainTexture = circleobstacle6;
 		}
 		
 		
 		if (switchdisks == 7) {
 			
-			platform.mainTexture = (Texture)orangeplatform;
+			platform.mainTexture = orangeplatform;
 
-			normalobstacle.mainTexture = (Texture)normalobstacle7;
+			normalobstacle.mainTexture = normalobstacle7;
 
 			// The orange tint has alpha 0.1, while the built-in Color values used in the other
 			// branches have alpha 1.
 			beculet.color = new Color(0.9f,0.7f,0.1f,0.1f);
 
-			wall1.mainTexture = (Texture)orangewall;
-			wall2.mainTexture = (Texture)orangewall2;
-			wall3.mainTexture = (Texture)orangewall3;
+			wall1.mainTexture = orangewall;
+			wall2.mainTexture = orangewall2;
+			wall3.mainTexture = orangewall3;
 
-			startthing.mainTexture = (Texture)storange;
-			circleobstaclemat.mainTexture = (Texture)circleobstacle7;
+			startthing.mainTexture = storange;
+			circleobstaclemat.mainTexture = circleobstacle7;
 		}
 	}
 

@@ -29,7 +29,7 @@ public class SwitchOtherParts : MonoBehaviour {
 		
 		if (switchdisks == 1) {
 
-			nitromaterial.mainTexture = (Texture)nitrocyan;
+			nitromaterial.mainTexture = nitrocyan;
 			shildmaterial.color = Color.cyan;
 			nitrocircle.GetComponent<SpriteRenderer>().color = Color.cyan;
 			loseshildgui.color = Color.cyan;
@@ -39,7 +39,7 @@ public class SwitchOtherParts : MonoBehaviour {
 		if (switchdisks == 2) {
 			shildmaterial.color = Color.yellow;
 
-			nitromaterial.mainTexture = (Texture)nitroyellow;
+			nitromaterial.mainTexture = nitroyellow;
 			nitrocircle.GetComponent<SpriteRenderer>().color = Color.yellow;
 			loseshildgui.color = Color.yellow;
 		}
@@ -49,7 +49,7 @@ public class SwitchOtherParts : MonoBehaviour {
 
 			shildmaterial.color = Color.green;
 
-			nitromaterial.mainTexture = (Texture)nitrogreen;
+			nitromaterial.mainTexture = nitrogreen;
 			nitrocircle.GetComponent<SpriteRenderer>().color = Color.green;
 			loseshildgui.color = Color.green;
 		}
@@ -57,7 +57,7 @@ public class SwitchOtherParts : MonoBehaviour {
 		
 		if (switchdisks == 4) {
 
-			nitromaterial.mainTexture = (Texture)nitromagenta;
+			nitromaterial.mainTexture = nitromagenta;
 			// Magenta uses a custom pinker tint here, with the same value for all three targets.
 			shildmaterial.color = new Color(1,0,0.4f);
 			nitrocircle.GetComponent<SpriteRenderer>().color = new Color(1,0,0.4f);
@@ -69,7 +69,7 @@ public class SwitchOtherParts : MonoBehaviour {
 		
 		if (switchdisks == 5) {
 			
-			nitromaterial.mainTexture = (Texture)nitrored;
+			nitromaterial.mainTexture = nitrored;
 
 			shildmaterial.color = Color.red;
 			nitrocircle.GetComponent<SpriteRenderer>().color = Color.red;
@@ -77,7 +77,7 @@ public class SwitchOtherParts : MonoBehaviour {
 		}
 		if (switchdisks == 6) {
 			
-			nitromaterial.mainTexture = (Texture)nitrowhite;
+			nitromaterial.mainTexture = nitrowhite;
 			shildmaterial.color = Color.white;
 			nitrocircle.GetComponent<SpriteRenderer>().color = Color.white;
 			loseshildgui.color = Color.white;
@@ -86,7 +86,7 @@ public class SwitchOtherParts : MonoBehaviour {
 		
 		if (switchdisks == 7) {
 			
-			nitromaterial.mainTexture = (Texture)nitroorange;
+			nitromaterial.mainTexture = nitroorange;
 
 			shildmaterial.color = new Color(1,0.7f,0);
 			nitrocircle.GetComponent<SpriteRenderer>().color = new Color(1,0.7f,0);

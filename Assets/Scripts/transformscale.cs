@@ -11,10 +11,10 @@ public class transformscale : UnityEngine.MonoBehaviour
     {
         // Tests only the first touch, each frame while touched.
         if (UnityEngine.Input.touchCount > 0)
-            if (((UnityEngine.GUIElement)this.guiTexture).HitTest((UnityEngine.Vector3)(UnityEngine.Input.GetTouch(0).position)))
-                this.transform.localScale = new UnityEngine.Vector2((float)0, (float)0);
+            if (this.guiTexture.HitTest(UnityEngine.Input.GetTouch(0).position))
+                this.transform.localScale = new UnityEngine.Vector2(0, 0);
     }
 
     public virtual void OnMouseDown() =>
-        this.transform.localScale = new UnityEngine.Vector2((float)0, (float)0);
+        this.transform.localScale = new UnityEngine.Vector2(0, 0);
 }
