@@ -35,8 +35,7 @@ public class AnotherEnergyScript : MonoBehaviour {
     }
     
     public void Update () {
-	    bool eso = true;
-            if(show==eso){
+            if(show==true){
             
             
             }

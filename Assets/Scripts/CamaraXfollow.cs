@@ -8,9 +8,8 @@ public class CamaraXfollow : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		// The camera tracks the player on x only, 0.5 units ahead.
-		float h = player.position.x+0.5f;
 		Vector3 pos = transform.position;
-		pos.x = h;
+		pos.x = player.position.x+0.5f;
 		transform.position = pos;
 	}
 }

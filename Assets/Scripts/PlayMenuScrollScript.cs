@@ -28,16 +28,14 @@ public class PlayMenuScrollScript : MonoBehaviour
 			// nomoreup blocks rightward drags and nomoredown blocks leftward drags.
 			if (touch.deltaPosition.x > 0 && !nomoreup && guishop.guiTexture.HitTest(touch.position))
 			{
-				float newX = transform.position.x + touch.deltaPosition.x / 600;
 				Vector3 position = transform.position;
-				position.x=newX;
+				position.x += touch.deltaPosition.x / 600;
 				transform.position=position;
 			}
 			if (touch.deltaPosition.x < 0 && !nomoredown && guishop.guiTexture.HitTest(touch.position))
 			{
-				float newX = transform.position.x + touch.deltaPosition.x / 600;
 				Vector3 position = transform.position;
-				position.x=newX;
+				position.x += touch.deltaPosition.x / 600;
 				transform.position=position;
 			}
 		}

@@ -29,16 +29,14 @@ public class ScrollScript1 : MonoBehaviour
 			if (touch.deltaPosition.y > 0 && !nomoreup && guishop.guiTexture.HitTest(touch.position))
 			{
 				// 300 pixels of drag move one unit, so a 30-pixel drag moves 0.1.
-				float newY = transform.position.y + touch.deltaPosition.y / 300;
 				Vector3 position = transform.position;
-				position.y=newY;
+				position.y += touch.deltaPosition.y / 300;
 				transform.position=position;
 			}
 			if (touch.deltaPosition.y < 0 && !nomoredown && guishop.guiTexture.HitTest(touch.position))
 			{
-				float newY = transform.position.y + touch.deltaPosition.y / 300;
 				Vector3 position = transform.position;
-				position.y=newY;
+				position.y += touch.deltaPosition.y / 300;
 				transform.position=position;
 			}
 		}
